@@ -67,15 +67,6 @@ public class MenuManager : MonoBehaviour
     int age_Month;
     int age_Year;
 
-    private void Awake()
-    {
-        // Today's date is captured once here, and AgeCalculator borrows from these fields in
-        // place, so a second calculation in the same session starts from the altered values.
-        day = DateTime.Today.Date.Day;
-        month = DateTime.Now.Month;
-        year = DateTime.Now.Year;
-    }
-
     void Start()
     {
         PlayerPrefs.SetInt("UnityAd", 0);
@@ -129,6 +120,12 @@ public class MenuManager : MonoBehaviour
 
     public void AgeCalculator()
     {
+        // Today's date is read on each calculation, because the cases below borrow from these
+        // fields in place.
+        day = DateTime.Today.Date.Day;
+        month = DateTime.Now.Month;
+        year = DateTime.Now.Year;
+
         // Day and year are parsed from the option text, but the month is the dropdown index
         // itself, so the month list must hold a placeholder at 0 and January at 1.
         dob_Day = int.Parse(days.options[days.value].text);
