@@ -114,13 +114,15 @@ public class ShadAbadOut : MonoBehaviour
                 n_deathT.text = "Rs. " + (2 * shadAbad.sumAssured).ToString("f1") + "/- *";
                 i_deathT.text = "Rs. " + (4 * shadAbad.sumAssured).ToString("f1") + "/- *";
             }
-            // The FIB panel is only switched on here, never off, so it can stay visible from an
-            // earlier view.
             if (supplimentry.FIB)
             {
                 fIB.SetActive(true);
                 fibT.text = "Rs." + (supplimentry.fibPtg * shadAbad.sumAssured).ToString("f1") + "/-";
                 
+            }
+            else
+            {
+                fIB.SetActive(false);
             }
             
         }
