@@ -59,12 +59,10 @@ public class NamePanelController : MonoBehaviour
     void PopulateWatts()
     {power=new List<string>() { "Select Watts" };}
 
-    /// <summary>
-    /// This method does not clear the lists first, so each time the panel is enabled the times are
-    /// added again.
-    /// </summary>
     void PopulateTiming()
     {
+        timmingFrom.ClearOptions();
+        timmingTo.ClearOptions();
         timmingFrom.AddOptions(t_from);
         timmingTo.AddOptions(t_to);
     }
