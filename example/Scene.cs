@@ -101,6 +101,7 @@ public static class Scene
         navigation.bonus = Panel("bonus", typeof(PlanDetail));
         navigation.nameAgePanel = nameAge.gameObject;
         navigation.mainPanel = main.gameObject;
+        navigation.help = named["Help"];
         foreach (var field in typeof(Plans).GetFields())
         {
             if (field.Name.EndsWith("_Detail"))

@@ -18,6 +18,7 @@ public class NavigationPanel : MonoBehaviour
     public GameObject donate;
     public GameObject nameAgePanel;
     public GameObject mainPanel;
+    public GameObject help;
 
 
     private void OnEnable()
@@ -34,7 +35,7 @@ public class NavigationPanel : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Escape leaves the menu open while one of its sub-panels is showing.
-            if (plans.activeInHierarchy || medicalreq.activeInHierarchy || exist.activeInHierarchy || bonus.activeInHierarchy || donate.activeInHierarchy||caredit.activeInHierarchy)
+            if (plans.activeInHierarchy || medicalreq.activeInHierarchy || exist.activeInHierarchy || bonus.activeInHierarchy || donate.activeInHierarchy||caredit.activeInHierarchy||help.activeInHierarchy)
             { return; }
 
             CloseButton();
@@ -72,7 +73,7 @@ public class NavigationPanel : MonoBehaviour
 
     public void HelpButton()
     {
-        
+        help.SetActive(true);
     }
 
     public void CareditButton()
