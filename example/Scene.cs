@@ -39,14 +39,6 @@ public static class Scene
         Add<DonateUs>("DonateUs");
         Add<Exit>("Exit");
         Add<Help>("Help");
-        Add<Fill>("fill");
-        Add<Internet>("conect");
-        Add<Thanks>("thanks");
-        Add<ValidDate>("dateError", typeof(Animation));
-        foreach (var popup in new[] { "min", "error", "enterSA", "ndAmount", "childError" })
-        {
-            Add<GotExplain>(popup).explain_Url = HelpUrl;
-        }
 
         var planNames = new[] { "EndowmentPlan", "ShadAbadPlan", "SadaBaharPlan", "ChildEducationPlan", "ChildProtectionPlan", "JeevanSathiPlan" };
         var riderNames = new[] { "EndowmentRiders", "ShadAbadRiders", "SadaBaharRiders", "ChildEducationRiders", "ChildProtectionRiders", "JeevanSathiRiders" };
@@ -62,6 +54,15 @@ public static class Scene
         }
         var controller = Add<Controller>("Controller");
         var appliances = Add<NamePanelController>("NamePanelController");
+        // Popups come last, so that they update after the panels under them, as the panels' Escape checks expect.
+        Add<Fill>("fill");
+        Add<Internet>("conect");
+        Add<Thanks>("thanks");
+        Add<ValidDate>("dateError", typeof(Animation));
+        foreach (var popup in new[] { "min", "error", "enterSA", "ndAmount", "childError" })
+        {
+            Add<GotExplain>(popup).explain_Url = HelpUrl;
+        }
 
         welcome.stateLifeLogo = logo.gameObject;
         welcome.mainPanel = main.gameObject;
