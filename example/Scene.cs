@@ -69,12 +69,12 @@ public static class Scene
         welcome.welcome_P = welcome.gameObject;
         logo.rotationAxis = new RotationAxis { yAxis = true };
 
-        menu.endowmentPlan = planObjects[0];
-        menu.shadAbadPlan = planObjects[1];
-        menu.sadaBaharplan = planObjects[2];
-        menu.childEducationPlan = planObjects[3];
-        menu.childProtectionPlan = planObjects[4];
-        menu.jeevanSathiPlan = planObjects[5];
+        menu.endowmentPlan = nameAge.endo = planObjects[0];
+        menu.shadAbadPlan = nameAge.shad = planObjects[1];
+        menu.sadaBaharplan = nameAge.sada = planObjects[2];
+        menu.childEducationPlan = nameAge.childEdu = planObjects[3];
+        menu.childProtectionPlan = nameAge.childPrt = planObjects[4];
+        menu.jeevanSathiPlan = nameAge.jevn = planObjects[5];
         menu.menu = main.gameObject;
         menu.namAge = nameAge.gameObject;
         menu.policyHolder = nameAge.GetComponent<NewUI>().name = nameAge.GetComponent<InputScript>().inputText = New<TMP_InputField>("policyHolder");
@@ -85,12 +85,6 @@ public static class Scene
 
         main.nameAgePanel = nameAge.nameAgePanel = nameAge.gameObject;
         main.navigationPanel = nameAge.navigationPanel = navigation.gameObject;
-        nameAge.endo = planObjects[0];
-        nameAge.shad = planObjects[1];
-        nameAge.sada = planObjects[2];
-        nameAge.childEdu = planObjects[3];
-        nameAge.childPrt = planObjects[4];
-        nameAge.jevn = planObjects[5];
         nameAge.main = main.gameObject;
         nameAge.cat_drop = Options(New<TMP_Dropdown>("cat_drop"), "Category A", "Category B", "Category C");
 

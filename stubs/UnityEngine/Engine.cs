@@ -38,11 +38,6 @@ namespace UnityEngine
             Time.time = 0;
         }
 
-        public static GameObject Find(string name)
-        {
-            return objects.FindLast(o => o.name == name);
-        }
-
         /// <summary>
         /// The key counts as pressed during the next frame only.
         /// </summary>
