@@ -71,11 +71,12 @@ namespace UnityEngine.UI
             get { return chosen; }
             set
             {
-                if (options.Count == 0 || value == chosen)
+                int clamped = System.Math.Clamp(value, 0, System.Math.Max(options.Count - 1, 0));
+                if (options.Count == 0 || clamped == chosen)
                 {
                     return;
                 }
-                chosen = System.Math.Clamp(value, 0, options.Count - 1);
+                chosen = clamped;
                 onValueChanged.Invoke(chosen);
             }
         }
