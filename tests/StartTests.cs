@@ -44,6 +44,7 @@ public class StartTests
         Assert.Equal(inputs.activeColor, inputs.line.color);
         session.Run("tap NameAgePanel.ClearText", "tap NameAgePanel.EmptyField");
         Assert.Equal("", session.Get<TMPro.TMP_InputField>("MenuManager.policyHolder").text);
+        Assert.NotEqual(inputs.activeColor, inputs.line.color);
     }
 
     [Fact]
