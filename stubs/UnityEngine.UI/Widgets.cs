@@ -14,11 +14,11 @@ namespace UnityEngine.UI
         public UnityEvent onClick = new UnityEvent();
 
         /// <summary>
-        /// A tap: ignored while the button is not interactable.
+        /// A tap: ignored while the button is not interactable or not shown.
         /// </summary>
         public void Press()
         {
-            if (interactable)
+            if (interactable && gameObject.activeInHierarchy)
             {
                 onClick.Invoke();
             }
@@ -45,7 +45,7 @@ namespace UnityEngine.UI
 
         public void Press()
         {
-            if (interactable)
+            if (interactable && gameObject.activeInHierarchy)
             {
                 isOn = !isOn;
             }

@@ -60,14 +60,14 @@ namespace UnityEngine
             var active = new List<Component>();
             foreach (var gameObject in objects.ToArray())
             {
-                if (gameObject.activeSelf)
+                if (gameObject.activeInHierarchy)
                 {
                     active.AddRange(gameObject.components);
                 }
             }
             foreach (var component in active)
             {
-                if (!component.started && component.gameObject.activeSelf)
+                if (!component.started && component.gameObject.activeInHierarchy)
                 {
                     component.started = true;
                     Call(component, "Start");
@@ -75,7 +75,7 @@ namespace UnityEngine
             }
             foreach (var component in active)
             {
-                if (component.gameObject.activeSelf)
+                if (component.gameObject.activeInHierarchy)
                 {
                     Call(component, "Update");
                 }

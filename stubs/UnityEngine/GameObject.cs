@@ -18,9 +18,12 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
         }
 
+        /// <summary>
+        /// Active when this object and all its parents are.
+        /// </summary>
         public bool activeInHierarchy
         {
-            get { return activeSelf; }
+            get { return activeSelf && (transform?.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public T AddComponent<T>() where T : Component
@@ -33,7 +36,7 @@ namespace UnityEngine
             var component = (Component)Activator.CreateInstance(type);
             component.gameObject = this;
             components.Add(component);
-            if (activeSelf)
+            if (activeInHierarchy)
             {
                 Wake(component);
             }
@@ -59,20 +62,38 @@ namespace UnityEngine
                 return;
             }
             activeSelf = value;
+            Refresh();
+        }
+
+        /// <summary>
+        /// OnEnable or OnDisable on each component whose object has come into or left the active hierarchy,
+        /// then the same on the children; a coroutine stops when its object leaves it.
+        /// </summary>
+        void Refresh()
+        {
+            bool active = activeInHierarchy;
             foreach (var component in components.ToArray())
             {
-                if (value)
+                if (active && !component.enabledInHierarchy)
                 {
                     Wake(component);
                 }
-                else
+                else if (!active && component.enabledInHierarchy)
                 {
+                    component.enabledInHierarchy = false;
                     Engine.Call(component, "OnDisable");
                 }
             }
-            if (!value)
+            if (!active)
             {
                 Engine.coroutines.RemoveAll(c => c.owner.gameObject == this);
+            }
+            foreach (var child in transform.children.ToArray())
+            {
+                if (child.gameObject.activeSelf)
+                {
+                    child.gameObject.Refresh();
+                }
             }
         }
 
@@ -81,6 +102,7 @@ namespace UnityEngine
         /// </summary>
         static void Wake(Component component)
         {
+            component.enabledInHierarchy = true;
             if (!component.awoken)
             {
                 component.awoken = true;
@@ -93,7 +115,7 @@ namespace UnityEngine
     public class Component
     {
         public GameObject gameObject;
-        internal bool awoken, started;
+        internal bool awoken, started, enabledInHierarchy;
 
         public Transform transform
         {
@@ -113,6 +135,19 @@ namespace UnityEngine
     public class Transform : Component
     {
         public (float x, float y, float z) eulerAngles;
+        internal List<Transform> children = new List<Transform>();
+        Transform parentTransform;
+
+        public Transform parent
+        {
+            get { return parentTransform; }
+            set
+            {
+                parentTransform?.children.Remove(this);
+                parentTransform = value;
+                value?.children.Add(this);
+            }
+        }
 
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
