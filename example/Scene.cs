@@ -126,6 +126,7 @@ public static class Scene
                 Fill(component);
             }
         }
+        named["conect"].transform.parent = named["thanks"].transform.parent = named["DonateUs"].transform;
 
         menu.doneButton.onClick.AddListener(menu.AgeCalculator);
         menu.policyHolder.onEndEdit.AddListener(nameAge.GetComponent<NewUI>().SaveNames);
@@ -201,6 +202,17 @@ public static class Scene
         supplementary.sup = new[] { riders.t_AIB, riders.t_ADB, riders.addFib, tir };
         supplementary.anim = riderObject.GetComponent<Animation>();
         Fill(supplementary);
+        // The riders sheet sits in its plan's form; its supp section holds the AIB and ADB rows, shown at first, FIB and TIR.
+        riderObject.transform.parent = planObject.transform;
+        riders.supp.transform.parent = riderObject.transform;
+        foreach (var row in new[] { supplementary.aib, supplementary.adb, riders.addFib.gameObject, tir.gameObject })
+        {
+            row.transform.parent = riders.supp.transform;
+        }
+        riders.t_AIB.transform.parent = supplementary.aib.transform;
+        riders.t_ADB.transform.parent = supplementary.adb.transform;
+        supplementary.aib.SetActive(true);
+        supplementary.adb.SetActive(true);
         if (plan is EndowmentPlan)
         {
             supplementary.addsup.onValueChanged.AddListener(supplementary.AddSuplimentryEdowment);

@@ -25,7 +25,7 @@ public class FaultTests
     {
         using var session = new Session();
         session.Apply("Shadabad Plan", 30);
-        session.Run("type ShadAbadPlan.sumAssure 100000", "tap ShadAbadRiders.addFib", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
+        session.Run("type ShadAbadPlan.sumAssure 100000", "tap ShadAbadPlan.SupplementaryPlansButton", "tap ShadAbadRiders.addFib", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
         Assert.True(session.Shown("ShadAbadOut.fIB"));
         session.Run("tap ShadAbadOut.CloseButton", "tap ShadAbadRiders.addFib", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
         Assert.False(session.Shown("ShadAbadOut.fIB"));
