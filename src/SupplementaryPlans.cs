@@ -141,8 +141,9 @@ public class SupplementaryPlans : MonoBehaviour
             supp.SetActive(true);
         }
 
-        // Rider flags are cleared each time this is enabled; the amount fields are not reset here.
+        // Rider flags and the ND amount are cleared each time this is enabled; the other amounts go back to 0 as their toggles are cleared.
         AIB = ADB = TIR = FIB = ND = false;
+        amountND = 0;
 
 
         // Soldiers cannot tick AIB, in line with the hidden option in Supplementary.

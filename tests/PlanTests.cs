@@ -43,7 +43,7 @@ public class PlanTests
         session.Apply("Shadabad Plan", 45);
         session.Run("type ShadAbadPlan.sumAssure 300000", "pick ShadAbadPlan.years 25 Years", "tap ShadAbadPlan.Calculate");
         Assert.Equal("Rs. " + (300 * (session.Get<float[]>("ShadAbadPlan.TewentyFiveYear")[25] - 0.5f) + 100).ToString("f1") + " /-", session.Text("ShadAbadPlan.installmentOut"));
-        session.Run("tap ShadAbadRiders.t_AIB", "tap ShadAbadRiders.t_ADB", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
+        session.Run("tap ShadAbadPlan.SupplementaryPlansButton", "tap ShadAbadRiders.t_AIB", "tap ShadAbadRiders.t_ADB", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
         Assert.Equal("Rs. 1500000.0/- *", session.Text("ShadAbadOut.i_deathT"));
         session.Run("tap ShadAbadOut.CloseButton", "tap ShadAbadRiders.t_AIB", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
         Assert.Equal("Rs. 1200000.0/- *", session.Text("ShadAbadOut.i_deathT"));
@@ -141,5 +141,30 @@ public class PlanTests
         session.Run("type EndowmentPlan.sumAssure 50000", "tap EndowmentPlan.addsup", "tap EndowmentRiders.t_AIB");
         Assert.False(session.Shown("EndowmentPlan.aib") || session.Shown("EndowmentPlan.adb"));
         Assert.False(session.Get<UnityEngine.UI.Toggle>("EndowmentRiders.t_AIB").isOn);
+    }
+
+    [Fact]
+    public void ANormalQuoteAfterAnNdQuoteCarriesNoNdChargeAndOffersTheRiders()
+    {
+        using var session = new Session();
+        session.Run("tap NameAgePanel.TypeDropdown 1");
+        session.Apply("Endowment Plan", 35);
+        session.Run("type EndowmentPlan.sumAssure 200000", "tap EndowmentPlan.Calculate", "tap EndowmentOut.CloseButton", "tap EndowmentPlan.BackButton",
+            "tap NameAgePanel.TypeDropdown 0", "tap MenuManager.doneButton", "type EndowmentPlan.sumAssure 200000", "tap EndowmentPlan.Calculate");
+        Assert.Equal("Rs. " + (200 * session.Get<float[]>("EndowmentPlan.TenYear")[15] + 100).ToString("f1") + "/_", session.Text("EndowmentPlan.installmentOut"));
+        Assert.True(session.Shown("EndowmentRiders.supp"));
+    }
+
+    [Fact]
+    public void ASoldierAfterAnotherJobInOneRunCanTickNeitherAibNorAHiddenAdb()
+    {
+        using var session = new Session();
+        session.Apply("Endowment Plan", 30);
+        session.Run("tap EndowmentPlan.BackButton");
+        session.Apply("Endowment Plan", 30, job: "Soldier");
+        session.Run("type EndowmentPlan.sumAssure 50000", "tap EndowmentRiders.t_AIB");
+        Assert.False(session.Get<UnityEngine.UI.Toggle>("EndowmentRiders.t_AIB").isOn);
+        session.Run("tap EndowmentPlan.addsup", "tap EndowmentRiders.t_ADB");
+        Assert.False(session.Get<UnityEngine.UI.Toggle>("EndowmentRiders.t_ADB").isOn);
     }
 }
