@@ -242,6 +242,7 @@ public static class Scene
             var childAge = ages.age = (TMP_InputField)Get(plan, "ichildAge");
             Fill(ages);
             ages.ageList.onValueChanged.AddListener(ages.Select);
+            Listen(ages.ageList.onValueChanged, plan, "ChildAge");
             Listen(childAge.onEndEdit, plan, "ChildAge");
             childAge.onEndEdit.AddListener(ages.SaveAge);
         }

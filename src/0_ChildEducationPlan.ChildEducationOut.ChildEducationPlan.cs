@@ -32,7 +32,7 @@ public class ChildEducationPlan : MonoBehaviour
     [HideInInspector] public int terms;
     /// <summary>
     /// Term choices offered per child age; the list picked in ChildAge depends on the child's age
-    /// in years, and entry 0 is a placeholder that Calculate never matches.
+    /// in years, and entry 0 is a placeholder that Calculate refuses.
     /// </summary>
     List<string> oneYear = new List<string>() { "Select Term", "20 Years","24 Years" };
     List<string> twoYears = new List<string>() { "Select Term", "19 Years","23 Years" };
@@ -244,7 +244,7 @@ public class ChildEducationPlan : MonoBehaviour
     /// </summary>
     public void Calculate()
     {
-        if (sumAssure.text == string.Empty || ichildAge.text == string.Empty)
+        if (sumAssure.text == string.Empty || ichildAge.text == string.Empty || years.value == 0)
         {
             fill.SetActive(true);
             return;
@@ -260,8 +260,6 @@ public class ChildEducationPlan : MonoBehaviour
             return;
         }
 
-        // If no term has been picked, or the placeholder is selected, no branch runs and duration
-        // and factor keep their values from the previous calculation.
         if (year == "10 Years")
         {
             duration = 10;

@@ -229,7 +229,7 @@ public class ChildProtectionPlan : MonoBehaviour
 
     public void Calculate()
     {
-        if(sumAssure.text == string.Empty || ichildAge.text == string.Empty)
+        if(sumAssure.text == string.Empty || ichildAge.text == string.Empty || years.value == 0)
         {
             fill.SetActive(true);
             return;
@@ -245,8 +245,6 @@ public class ChildProtectionPlan : MonoBehaviour
             return;
         }
 
-        // If the term is unselected or the placeholder, nothing matches and duration and factor
-        // carry over from the last run.
         if (year == "10 Years")
         {
             duration = 10;

@@ -95,6 +95,31 @@ public class PlanTests
     }
 
     [Fact]
+    public void ChildProtectionQuotesOnlyATermOfTheListForTheChildsCurrentAge()
+    {
+        using var session = new Session();
+        session.Apply("Child Protection Plan", 35);
+        session.Run("type ChildProtectionPlan.ichildAge 4", "type ChildProtectionPlan.sumAssure 350000", "tap ChildProtectionPlan.Calculate");
+        Assert.True(session.Shown("fill") && !session.Shown("ChildProtectionOut"));
+        session.Run("tap fill.FillOk", "pick ChildProtectionPlan.years 21 Years", "tap ChildProtectionPlan.Calculate", "tap ChildProtectionOut.CloseButton",
+            "type ChildProtectionPlan.ichildAge 10", "tap ChildProtectionPlan.Calculate");
+        Assert.True(session.Shown("fill") && !session.Shown("ChildProtectionOut"));
+        session.Run("tap fill.FillOk", "pick ChildProtectionPlan.years 15 Years", "tap ChildProtectionPlan.Calculate");
+        Assert.Equal("Rs. " + (350 * (session.Get<float[]>("ChildProtectionPlan.FifteenYear")[15] - 0.5f) + 100).ToString("f1") + "/-", session.Text("ChildProtectionPlan.installmentOut"));
+    }
+
+    [Fact]
+    public void ChildEducationAsksForATermAndOffersThoseOfAPickedRememberedAge()
+    {
+        using var session = new Session();
+        session.Apply("Child Education Plan", 35);
+        session.Run("type ChildEducationPlan.sumAssure 200000", "type ChildEducationPlan.ichildAge 10", "tap ChildEducationPlan.Calculate");
+        Assert.True(session.Shown("fill") && !session.Shown("ChildEducationOut"));
+        session.Run("tap fill.FillOk", "type ChildEducationPlan.ichildAge 12", "tap ChildEducationPlan.NewUI2.ShowList", "pick ChildEducationPlan.NewUI2.ageList 10");
+        Assert.Equal(new[] { "Select Term", "11 Years", "15 Years" }, session.Get<TMPro.TMP_Dropdown>("ChildEducationPlan.years").options.ConvertAll(o => o.text));
+    }
+
+    [Fact]
     public void JeevansathiQuotesAtTheCouplesTableAge()
     {
         using var session = new Session();
