@@ -45,7 +45,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "InsuranceCalculator", "PlayerPrefs.json");
+        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "InsuranceCalculator", "PlayerPrefs.json");
         static string loadedFrom;
         static Dictionary<string, JsonElement> values;
 
