@@ -217,10 +217,12 @@ public static class Scene
         {
             supplementary.addsup.onValueChanged.AddListener(supplementary.AddSuplimentryEdowment);
         }
-        else if (Get(plan, "supplementaryPlan") != null)
+        else
         {
             supplementary.addsup.onValueChanged.AddListener(supplementary.AddSuplimentry);
         }
+        // Where no script opens the sheet, it shows with its form.
+        riderObject.SetActive(Get(plan, "supplementaryPlan") == null);
 
         var amounts = planObject.GetComponent<NewUI1>();
         amounts.amount = sumAssure;

@@ -159,6 +159,21 @@ public class PlanTests
     }
 
     [Fact]
+    public void ChildEducationShowsItsRidersSheetWhichAsksForASumAndAddsTheAibAmount()
+    {
+        using var session = new Session();
+        session.Apply("Child Education Plan", 30, job: "Salesman");
+        session.Run("tap ChildEducationPlan.addsup");
+        Assert.True(session.Shown("enterSA"));
+        session.Run("tap enterSA.GotItBtn", "type ChildEducationPlan.ichildAge 5", "pick ChildEducationPlan.years 16 Years",
+            "type ChildEducationPlan.sumAssure 100000", "tap ChildEducationPlan.Calculate");
+        var premium = session.Text("ChildEducationPlan.installmentOut");
+        session.Run("tap ChildEducationPlan.addsup", "tap ChildEducationRiders.t_AIB", "tap ChildEducationPlan.Calculate");
+        Assert.Equal(600f, Scene.named["ChildEducationRiders"].GetComponent<SupplementaryPlans>().amountAIB);
+        Assert.Equal("Rs." + (float.Parse(premium[3..^3]) + 600).ToString("f1") + "/_", session.Text("ChildEducationPlan.installmentOut"));
+    }
+
+    [Fact]
     public void ASoldierIsOfferedNeitherAibNorAdb()
     {
         using var session = new Session();
