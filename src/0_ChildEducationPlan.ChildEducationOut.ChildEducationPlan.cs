@@ -373,6 +373,7 @@ public class ChildEducationPlan : MonoBehaviour
         }
 
         childEducationOut.SetActive(true);
+        mode.value = 0;
         // The displayed annual figure is rounded to one decimal, while PayementMode shows the
         // other modes unrounded.
         installmentOut.text = "Rs." + installment.ToString("f1") + "/_";

@@ -355,6 +355,7 @@ public class ChildProtectionPlan : MonoBehaviour
             
 
         childProtectionOut.SetActive(true);
+        mode.value = 0;
         installmentOut.text = "Rs. " + installment.ToString("f1") + "/-";
         totalOut.text = "Rs. " + total.ToString("f1") + "/-";
         print("Duration  " + duration + "  and  factor  " + factor);

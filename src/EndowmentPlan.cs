@@ -275,6 +275,7 @@ public class EndowmentPlan : MonoBehaviour
                 total = sumAssured * 6f;
             }
             endowmentOut.SetActive(true);
+            p_mod.value = 0;
             installmentOut.text = "Rs. " + installment.ToString("f1")+"/_";
             totalOut.text = "Rs. " + total.ToString("f1")+ "/_";
             print("Duration  "+duration+"  and  factor  "+ factor);

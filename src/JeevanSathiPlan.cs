@@ -248,6 +248,7 @@ public class JeevanSathiPlan : MonoBehaviour
                 }
 
                 jeevanSathiOut.SetActive(true);
+                mode.value = 0;
                 installmentOut.text = "Rs. " + installment.ToString("f1") + " /_";
                 totalOut.text = "Rs. " + total.ToString("f1") + " /_";
                 print("Duration  "+duration+"  and  factor  "+factor);

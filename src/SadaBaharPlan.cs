@@ -273,6 +273,7 @@ public class SadaBaharPlan : MonoBehaviour
                     return;
                 }
                 sadaBaharOut.SetActive(true);
+                mode.value = 0;
                 // The contract label is the four rider strings joined in ADB-less order: aib, adb,
                 // fib, tir.
                 contract = supplementry.aib + supplementry.adb + supplementry.fib + supplementry.tir;

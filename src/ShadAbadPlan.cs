@@ -208,6 +208,7 @@ public class ShadAbadPlan : MonoBehaviour
                     return;
                 }
                 shadAbadOut.SetActive(true);
+                mode.value = 0;
 
                 installmentOut.text = "Rs. " + installment.ToString("f1") + " /-";
                 totalOut.text = "Rs. " + total.ToString("f1") + " /-";

@@ -43,8 +43,9 @@ public class PlanTests
         session.Apply("Shadabad Plan", 45);
         session.Run("type ShadAbadPlan.sumAssure 300000", "pick ShadAbadPlan.years 25 Years", "tap ShadAbadPlan.Calculate");
         Assert.Equal("Rs. " + (300 * (session.Get<float[]>("ShadAbadPlan.TewentyFiveYear")[25] - 0.5f) + 100).ToString("f1") + " /-", session.Text("ShadAbadPlan.installmentOut"));
-        session.Run("tap ShadAbadPlan.SupplementaryPlansButton", "tap ShadAbadRiders.t_AIB", "tap ShadAbadRiders.t_ADB", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
+        session.Run("pick ShadAbadPlan.mode Quaterly", "tap ShadAbadPlan.SupplementaryPlansButton", "tap ShadAbadRiders.t_AIB", "tap ShadAbadRiders.t_ADB", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
         Assert.Equal("Rs. 1500000.0/- *", session.Text("ShadAbadOut.i_deathT"));
+        Assert.Equal("Annual", session.Text("ShadAbadOut.mode"));
         session.Run("tap ShadAbadOut.CloseButton", "tap ShadAbadRiders.t_AIB", "tap ShadAbadPlan.Calculate", "tap ShadAbadOut.DetailButton");
         Assert.Equal("Rs. 1200000.0/- *", session.Text("ShadAbadOut.i_deathT"));
         Assert.False(session.Shown("ShadAbadOut.injury"));

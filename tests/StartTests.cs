@@ -78,6 +78,8 @@ public class StartTests
         Assert.Equal("Rs. " + (0.09f * installment) + "/-", session.Text("EndowmentOut.premium"));
         Assert.True(session.Shown("EndowmentOut.death"));
         Assert.Equal("Rs. 100000.0/- *", session.Text("EndowmentOut.deathT"));
+        session.Run("tap EndowmentOut.CloseButton", "type EndowmentPlan.sumAssure 200000", "tap EndowmentPlan.Calculate", "tap EndowmentOut.DetailButton");
+        Assert.Equal("Annual", session.Text("EndowmentOut.mode"));
     }
 
     [Fact]
