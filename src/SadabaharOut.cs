@@ -132,7 +132,10 @@ public class SadabaharOut : MonoBehaviour
             {
                 n_death.SetActive(true);
                 i_death.SetActive(true);
-                
+                injury.SetActive(false);
+                finger.SetActive(false);
+                onePart.SetActive(false);
+                twoPart.SetActive(false);
 
                 n_deathT.text = "Rs. " + (2 * sadabahar.sumAssured).ToString("f1") + "/- *";
                 i_deathT.text = "Rs. " + (3 * sadabahar.sumAssured).ToString("f1") + "/- *";
@@ -141,7 +144,10 @@ public class SadabaharOut : MonoBehaviour
             {
                 n_death.SetActive(true);
                 i_death.SetActive(true);
-                
+                injury.SetActive(false);
+                finger.SetActive(false);
+                onePart.SetActive(false);
+                twoPart.SetActive(false);
 
                 n_deathT.text = "Rs. " + sadabahar.sumAssured.ToString("f1") + "/- *";
                 i_deathT.text = "Rs. " + (2 * sadabahar.sumAssured).ToString("f1") + "/- *";

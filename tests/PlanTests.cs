@@ -71,6 +71,9 @@ public class PlanTests
         Assert.Equal("Rs. 40000/- after 8 Years.", session.Text("SadabaharOut.s_pay"));
         Assert.Equal("Rs. " + 200000 * 0.6f + "/- after 12 Years.", session.Text("SadabaharOut.t_pay"));
         Assert.Equal("Rs. 400000.0/- *", session.Text("SadabaharOut.i_deathT"));
+        session.Run("tap SadabaharOut.CloseButton", "tap SadaBaharPlan.SupplementaryPlansButton", "tap SadaBaharRiders.t_AIB", "tap SadaBaharPlan.Calculate",
+            "tap SadabaharOut.DetailButton", "tap SadabaharOut.CloseButton", "tap SadaBaharRiders.t_AIB", "tap SadaBaharPlan.Calculate", "tap SadabaharOut.DetailButton");
+        Assert.False(session.Shown("SadabaharOut.injury") || session.Shown("SadabaharOut.twoPart"));
 
         session.Run("tap SadabaharOut.CloseButton");
         session.Apply("Sadabahar Plan", 58);
