@@ -41,8 +41,7 @@ public class NewUI : MonoBehaviour
     {
         nameList.ClearOptions();
         nameList.AddOptions(c_nam);
-        // Throws when no names are saved, since there is no option at index 0.
-        name.text = nameList.options[nameList.value].text;
+        if (nameList.options != null && nameList.options.Count > 0) { name.text = nameList.options[nameList.value].text; }
         nameList.Show();
     }
 

@@ -30,8 +30,7 @@ public class NewUI1 : MonoBehaviour {
     {
         amountList.ClearOptions();
         amountList.AddOptions(c_amount);
-        // Throws when no amounts are saved, since there is no option at index 0.
-        amount.text = amountList.options[amountList.value].text;
+        if (amountList.options != null && amountList.options.Count > 0) { amount.text = amountList.options[amountList.value].text; }
         amountList.Show();
     }
 

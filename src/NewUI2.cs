@@ -32,8 +32,7 @@ public class NewUI2 : MonoBehaviour {
     {
         ageList.ClearOptions();
         ageList.AddOptions(ages);
-        // Throws when no ages are saved, since there is no option at index 0.
-        age.text = ageList.options[ageList.value].text;
+        if (ageList.options != null && ageList.options.Count > 0) { age.text = ageList.options[ageList.value].text; }
         ageList.Show();
     }
 

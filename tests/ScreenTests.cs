@@ -98,7 +98,10 @@ public class ScreenTests
         string prefs = System.IO.Path.GetTempFileName();
         using (var first = new Session(prefs))
         {
+            string lists = first.Run("tap MainPanel.StartButton", "tap NameAgePanel.NewUI.ShowList");
             first.Apply("Child Education Plan", 30);
+            lists += first.Run("tap ChildEducationPlan.NewUI1.ShowList", "tap ChildEducationPlan.NewUI2.ShowList");
+            Assert.DoesNotContain("Exception", lists);
             first.Run("type MenuManager.policyHolder Bilal", "type MenuManager.policyHolder Sara", "type MenuManager.policyHolder ",
                 "type ChildEducationPlan.sumAssure 50000", "type ChildEducationPlan.ichildAge 5", "quit");
         }
