@@ -76,14 +76,14 @@ public class ChildEducationPlan : MonoBehaviour
         AdInitailizer.instance.ShowBanner();
     }
     /// <summary>
-    /// Escape closes this form only when no result, navigation, fill or minimum popup is open, so
+    /// Escape closes this form only when no result, navigation, fill, minimum or error popup is open, so
     /// the back key dismisses the top popup first.
     /// </summary>
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (childEducationOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy)
+            if (childEducationOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy || error.activeInHierarchy)
                 return;
             BackButton();
         }

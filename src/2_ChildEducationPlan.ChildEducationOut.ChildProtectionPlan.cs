@@ -76,7 +76,7 @@ public class ChildProtectionPlan : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (childProtectionOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy)
+            if (childProtectionOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy || error.activeInHierarchy)
                 return;
             BackButton();
         }

@@ -93,7 +93,7 @@ public class JeevanSathiPlan : MonoBehaviour
         {
             // While a result or prompt panel is open, Escape does nothing here, so it never closes
             // the whole screen from under a panel.
-            if( (jeevanSathiOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy ))return;
+            if( (jeevanSathiOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy || error.activeInHierarchy ))return;
 
             BackButton();
         }
@@ -429,7 +429,7 @@ public class JeevanSathiPlan : MonoBehaviour
         {
             t_Age = older - 6;
         }
-         else if (ageDiff >= 25 && ageDiff <= 33)
+         else if (ageDiff >= 25)
         {
             t_Age = older - 7;
         }

@@ -72,7 +72,7 @@ public class SadaBaharPlan : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Escape does nothing while the result panel or a validation popup is open.
-            if (sadaBaharOut.activeInHierarchy || navigation.activeInHierarchy ||fill.activeInHierarchy || min.activeInHierarchy || enterSA.activeInHierarchy)
+            if (sadaBaharOut.activeInHierarchy || navigation.activeInHierarchy ||fill.activeInHierarchy || min.activeInHierarchy || enterSA.activeInHierarchy || error.activeInHierarchy)
             {
                 return;
             }

@@ -67,7 +67,7 @@ public class ShadAbadPlan : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (shadAbadOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy || enterSA.activeInHierarchy)
+            if (shadAbadOut.activeInHierarchy || navigation.activeInHierarchy || fill.activeInHierarchy || min.activeInHierarchy || enterSA.activeInHierarchy || error.activeInHierarchy)
             {
                 return;
             }
