@@ -57,7 +57,7 @@ public class NamePanelController : MonoBehaviour
     }
 
     void PopulateWatts()
-    {power=new List<string>() { "Select Watts" };}
+    {power=new List<string>() { "Select Watts" }; powerOfApplaince.ClearOptions(); powerOfApplaince.AddOptions(power);}
 
     void PopulateTiming()
     {
@@ -71,6 +71,7 @@ public class NamePanelController : MonoBehaviour
     public void RespectiveWattList(int index)
     {
         powerOfApplaince.ClearOptions();
+        nameInput.SetActive(false);
         // The index maps into applainceNames, so the dropdown must show exactly that list in that
         // order.
         string appName = applainceNames[index];
