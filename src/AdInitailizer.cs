@@ -56,6 +56,10 @@ public class AdInitailizer : MonoBehaviour
         {
             return;
         }
+        if (this.bannerView != null)
+        {
+            this.bannerView.Destroy();
+        }
         this.bannerView = new BannerView(bannerId, AdSize.SmartBanner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         this.bannerView.LoadAd(request);
