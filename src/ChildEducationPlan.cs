@@ -203,22 +203,19 @@ public class ChildEducationPlan : MonoBehaviour
             
         else if (value == 1)
         {
-            float sixMonth = 0.52f * installment;
-            installmentOut.text = "Rs. " + sixMonth.ToString()+ "/-";
+            installmentOut.text = "Rs. " + (0.52f * installment).ToString() + "/-";
             pmode = "Six Month";
         }
 
         else if (value == 2)
         {
-            float quaterly = 0.27f * installment;
-            installmentOut.text = "Rs. " + quaterly.ToString() + "/-";
+            installmentOut.text = "Rs. " + (0.27f * installment).ToString() + "/-";
             pmode = "Quaterly";
         }
 
         else if (value == 3)
         {
-            float monthly = 0.09f * installment;
-            installmentOut.text = "Rs. " + monthly.ToString() + "/-";
+            installmentOut.text = "Rs. " + (0.09f * installment).ToString() + "/-";
             pmode = "Monthly";
         }
 

@@ -112,22 +112,18 @@ public class JeevanSathiPlan : MonoBehaviour
             {
                 // Instalments per period are fixed shares of the yearly one; 10,000 a year gives
                 // 5,200 half-yearly, 2,700 quarterly and 900 monthly.
-                float satamahi_out = (0.52f) * installment;
-              
-                installmentOut.text = "Rs. " + satamahi_out.ToString() + "/-";
+                installmentOut.text = "Rs. " + (0.52f * installment).ToString() + "/-";
                 pmode = "Six Month";
             }
             else if (value == 2)
             {
-                float Quaterly_out = (0.27f) * installment;
-                installmentOut.text = "Rs. " + Quaterly_out.ToString() + "/-";
+                installmentOut.text = "Rs. " + (0.27f * installment).ToString() + "/-";
                 pmode = "Quaterly";
             }
             else if (value == 3)
             {
                
-                float Monthy_out = (0.09f) * installment;
-                installmentOut.text = "Rs. " + Monthy_out.ToString() + "/-";
+                installmentOut.text = "Rs. " + (0.09f * installment).ToString() + "/-";
                 pmode = "Monthly";
              }
         

@@ -59,13 +59,12 @@ public class NameAgePanel : MonoBehaviour {
     void OnEnable () {
         // Resetting the dropdowns in code does not rebuild the plan list or job factors here, so
         // those handlers are called directly with the same index.
-        int x = 0;
-        plan_drop.value = x;
-        gender_drop.value = x;
-        prof_drop.value = x;
-        cat_drop.value = x;
-        CatDropdown(x);
-        ProfessionDrop(x);
+        plan_drop.value = 0;
+        gender_drop.value = 0;
+        prof_drop.value = 0;
+        cat_drop.value = 0;
+        CatDropdown(0);
+        ProfessionDrop(0);
         AdInitailizer.instance.ShowBanner();
 
 

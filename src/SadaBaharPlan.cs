@@ -93,20 +93,17 @@ public class SadaBaharPlan : MonoBehaviour
         }
         else if (value == 1)
         {
-            float a = 0.52f * installment;
-            installmentOut.text = "Rs. " + a.ToString() + "/-";
+            installmentOut.text = "Rs. " + (0.52f * installment).ToString() + "/-";
             pmode = "Six Month";
         }
         else if (value == 2)
         {
-            float b = 0.27f * installment;
-            installmentOut.text = "Rs. " + b.ToString() + "/-";
+            installmentOut.text = "Rs. " + (0.27f * installment).ToString() + "/-";
             pmode = "Quaterly";
         }
         else if (value == 3)
         {
-            float c = 0.09f * installment;
-            installmentOut.text = "Rs. " + c.ToString() + "/-";
+            installmentOut.text = "Rs. " + (0.09f * installment).ToString() + "/-";
             pmode = "Monthly";
         }
     }
