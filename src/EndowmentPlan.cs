@@ -39,19 +39,19 @@ public class EndowmentPlan : MonoBehaviour
     /// <summary>
     /// Dropdown index 0 to 3 maps to 10, 15, 20 and 25 years in both Terms and Calculate.
     /// </summary>
-    private List<string> dutatn1 = new List<string>()
+    private List<string> durations1 = new List<string>()
     {
         "10 Years"
     };
-    private List<string> dutatn2 = new List<string>()
+    private List<string> durations2 = new List<string>()
     {
         "10 Years", "15 Years",
     };
-    private List<string> dutatn3 = new List<string>()
+    private List<string> durations3 = new List<string>()
     {
         "10 Years", "15 Years", "20 Years",
     };
-    private List<string> dutatn4 = new List<string>()
+    private List<string> durations4 = new List<string>()
     {
         "10 Years", "15 Years", "20 Years", "25 Years",
     };
@@ -88,22 +88,22 @@ public class EndowmentPlan : MonoBehaviour
         if (menuManager.age <= 45)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn4);
+            years.AddOptions(durations4);
         }
         else if(menuManager.age > 45 && menuManager.age <= 49)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn3);
+            years.AddOptions(durations3);
         }
         else if(menuManager.age > 49 && menuManager.age <= 54)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn2);
+            years.AddOptions(durations2);
         }
         else if(menuManager.age > 54 && menuManager.age <= 65)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn1);
+            years.AddOptions(durations1);
         }
 
         // The ND scheme offers annual payment only.

@@ -10,7 +10,7 @@ public class SadaBaharPlan : MonoBehaviour
 {
     [HideInInspector] public float[] TewlveYear_A, FifteenYear_A, EighteenYear_A, TewentyOneYear_A, TewlveYear_B, FifteenYear_B, EighteenYear_B, TewentyOneYear_B;
     public MenuManager menuManager;
-    List<string> dutatn1, dutatn2, dutatn3, dutatn4;
+    List<string> durations1, durations2, durations3, durations4;
     public TMP_InputField sumAssure;
     public TMP_Dropdown years, mode;
 
@@ -28,10 +28,10 @@ public class SadaBaharPlan : MonoBehaviour
     /// </summary>
     public SadaBaharPlan()
     {
-        dutatn1 = new List<string> { "12 Years" };
-        dutatn2 = new List<string> { "12 Years", "15 Years" };
-        dutatn3 = new List<string> { "12 Years", "15 Years", "18 Years" };
-        dutatn4 = new List<string> { "12 Years", "15 Years", "18 Years", "21 Years" };
+        durations1 = new List<string> { "12 Years" };
+        durations2 = new List<string> { "12 Years", "15 Years" };
+        durations3 = new List<string> { "12 Years", "15 Years", "18 Years" };
+        durations4 = new List<string> { "12 Years", "15 Years", "18 Years", "21 Years" };
     }
 
     private void OnEnable()
@@ -44,22 +44,22 @@ public class SadaBaharPlan : MonoBehaviour
         if (menuManager.age <= 45)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn4);
+            years.AddOptions(durations4);
         }
         else if (menuManager.age > 45 && menuManager.age <= 49)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn3);
+            years.AddOptions(durations3);
         }
         else if (menuManager.age > 49 && menuManager.age <= 54)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn2);
+            years.AddOptions(durations2);
         }
         else if (menuManager.age > 54 && menuManager.age <= 65)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn1);
+            years.AddOptions(durations1);
         }
         // Always resets terms to 10. Calculate reads years.value, not terms.
         Terms(0);

@@ -9,7 +9,7 @@ public class ShadAbadPlan : MonoBehaviour
 {
     [HideInInspector] public float[] TenYear, FifteenYear, TewentyYear, TewentyFiveYear;
     public MenuManager menuManager;
-    List<string> dutatn1, dutatn2, dutatn3, dutatn4;
+    List<string> durations1, durations2, durations3, durations4;
     public TMP_InputField sumAssure;
     public TMP_Dropdown years, mode;
 
@@ -26,10 +26,10 @@ public class ShadAbadPlan : MonoBehaviour
     /// </summary>
     public ShadAbadPlan()
     {
-        dutatn1 = new List<string> { "10 Years" };
-        dutatn2 = new List<string> { "10 Years", "15 Years"};
-        dutatn3 = new List<string> { "10 Years", "15 Years", "20 Years"};
-        dutatn4 = new List<string> { "10 Years", "15 Years", "20 Years","25 Years" };
+        durations1 = new List<string> { "10 Years" };
+        durations2 = new List<string> { "10 Years", "15 Years"};
+        durations3 = new List<string> { "10 Years", "15 Years", "20 Years"};
+        durations4 = new List<string> { "10 Years", "15 Years", "20 Years","25 Years" };
     }
 
     private void OnEnable()
@@ -42,22 +42,22 @@ public class ShadAbadPlan : MonoBehaviour
         if (menuManager.age <= 45)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn4);
+            years.AddOptions(durations4);
         }
         else if (menuManager.age > 45 && menuManager.age <= 49)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn3);
+            years.AddOptions(durations3);
         }
         else if (menuManager.age > 49 && menuManager.age <= 54)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn2);
+            years.AddOptions(durations2);
         }
         else if (menuManager.age > 54 && menuManager.age <= 65)
         {
             years.ClearOptions();
-            years.AddOptions(dutatn1);
+            years.AddOptions(durations1);
         }
         Terms(0);
         AdInitailizer.instance.ShowBanner();
