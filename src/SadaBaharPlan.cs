@@ -271,8 +271,8 @@ public class SadaBaharPlan : MonoBehaviour
                 }
                 sadaBaharOut.SetActive(true);
                 mode.value = 0;
-                // The contract label is the four rider strings joined in ADB-less order: aib, adb,
-                // fib, tir.
+                // The contract label is the four rider strings joined in the order aib, adb, fib,
+                // tir.
                 contract = supplementry.aib + supplementry.adb + supplementry.fib + supplementry.tir;
                 installmentOut.text = "Rs. " + installment.ToString("f1") + "/_";
                 totalOut.text = "Rs. " + total.ToString("f1") + "/_";
